@@ -26,13 +26,11 @@ namespace ASTERS
 		
 		public bool Object_Detection_tag(Transform origin, Vector3 destincation, string s)
 		{
-			// The destination is used as a direction and as the end of a distance, so it gives
-			// expected results only when the origin sits at the world origin.
-			var direction = destincation;
+			var direction = destincation - origin.position;
 			var g_position = origin.position;
 			RaycastHit hit;
 			if (Physics.Raycast(transform.position, direction, out hit,
-				    Vector3.Distance(g_position, direction)))
+				    Vector3.Distance(g_position, destincation)))
 			{
 				if (hit.collider.tag == s)
 				{
