@@ -1,0 +1,6 @@
+namespace ASTERS
+{
+	public interface IAgent
+	{
+	}
+}
