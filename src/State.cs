@@ -11,7 +11,7 @@ namespace ASTERS
 		private Action_State_Interface action;
 		public int Id { get; private set; }
 		// The action when it is a component, so that it can be destroyed before a switch.
-		public MonoBehaviour _currentScript { get; private set; }
+		public MonoBehaviour _currentScript => action as MonoBehaviour;
 
 		public State(Action_State_Interface action, int id)
 		{
@@ -26,7 +26,6 @@ namespace ASTERS
 		{
 			this.action = action;
 			Id = id;
-			_currentScript = action as MonoBehaviour;
 		}
 
 		public Action_State_Interface get_action()
