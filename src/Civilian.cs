@@ -89,7 +89,7 @@ namespace ASTERS
 				
 				Start_c(current_state.get_action().get_coroutine());
 			}
-			else
+			else if ((int) n != current_state.Id)
 			{
 				// Seeing the shooter sticks: seenShooter is set here and nothing shown ever clears
 				// it.
@@ -181,7 +181,7 @@ namespace ASTERS
 			{
 				Start_c(current_state.get_action().get_coroutine());
 			}
-			else
+			else if (current_state.Id != (int)n)
 			{
 				if ((int)n == 0)
 				{
