@@ -23,7 +23,11 @@ namespace ASTERS
 			}
 
 			count = 0;
-			jobs = new jobsQueue();
+			// One queue serves every agent's Buffer: a later Buffer keeps the rows already queued.
+			if (jobs == null)
+			{
+				jobs = new jobsQueue();
+			}
 			startBufferCorutine();
 		}
 		public void startBufferCorutine()

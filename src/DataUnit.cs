@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using UnityEngine;
@@ -191,7 +192,8 @@ namespace ASTERS
 		/// </summary>
 		public string ToStringTemp()
 		{
-			return "(" + position.x + "; " + position.y + "; " + position.z + ") , " + room + ", " + state;
+			return "(" + position.x.ToString(CultureInfo.InvariantCulture) + "; " + position.y.ToString(CultureInfo.InvariantCulture) + "; " +
+			       position.z.ToString(CultureInfo.InvariantCulture) + ") , " + room + ", " + state;
 			;
 		}
 	}
@@ -229,7 +231,8 @@ namespace ASTERS
 			// Column order: id, current, start, end, times, exit, escaped, exit time, seen, dead.
 			return this.agentId + ", " + agentTransform.ToStringTemp() + ", " + agentStartTransform.ToStringTemp() + ", " +
 			       agentEndTransform.ToStringTemp() + ", " +
-			       currentTime + ", " + StartTime + ", " + EndTime + ", " + this.exitId + ", " + this.SuccessfullyEscaped + ", " + this.timeOfExit + ", " + this.seenShooter +
+			       currentTime.ToString(CultureInfo.InvariantCulture) + ", " + StartTime.ToString(CultureInfo.InvariantCulture) + ", " + EndTime.ToString(CultureInfo.InvariantCulture) + ", " +
+			       this.exitId + ", " + this.SuccessfullyEscaped + ", " + this.timeOfExit.ToString(CultureInfo.InvariantCulture) + ", " + this.seenShooter +
 			       ", " + this.deadState;
 		}
 	}
@@ -265,7 +268,8 @@ namespace ASTERS
 		{
 			return this.agentId + ", " + agentTransform.ToStringTemp() + ", " + agentStartTransform.ToStringTemp() + ", " +
 			       agentEndTransform.ToStringTemp() + ", " +
-			       currentTime + ", " + StartTime + ", " + EndTime + ", " + this.exitId + ", " + this.SuccessfullyEscaped + ", " + this.timeOfExit + ", " + this.seenShooter +
+			       currentTime.ToString(CultureInfo.InvariantCulture) + ", " + StartTime.ToString(CultureInfo.InvariantCulture) + ", " + EndTime.ToString(CultureInfo.InvariantCulture) + ", " +
+			       this.exitId + ", " + this.SuccessfullyEscaped + ", " + this.timeOfExit.ToString(CultureInfo.InvariantCulture) + ", " + this.seenShooter +
 			       ", " + this.deadState;
 		}
 	}
@@ -288,6 +292,9 @@ namespace ASTERS
 			this.currentTime = Time.time;
 			this.StartTime = StartTime;
 			this.EndTime = EndTime;
+			this.node = Node;
+			this.room = room;
+			this.state = state;
 		}
 
        public override string ToString()

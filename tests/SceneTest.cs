@@ -17,6 +17,8 @@ namespace ASTERS.Tests
 		protected SceneTest()
 		{
 			Engine.Reset();
+			// The rows queue is static, and a new run starts without the last run's rows.
+			Buffer.jobs = null;
 		}
 
 		public void Dispose()
