@@ -36,8 +36,8 @@ namespace ASTERS
 			Manager.Instance.data.increase_civ_count();
 			Manager.Instance.data.addNewAgent(Agent_Id, this.gameObject);
 			current_path = new ASTERS_Unity.path_controller();
-			// Every civilian starts in the objective state, id 5, which matches States.OBJECTIVE.
-			current_state = new State(Move_To_Objective.create_Move_To_Objective(agent,this.gameObject),5);
+			// Every civilian starts in the objective state.
+			current_state = new State(Move_To_Objective.create_Move_To_Objective(agent,this.gameObject),(int) States.OBJECTIVE);
 			this.isRunning = false;
 
 			StartCoroutine(Select_State_coroutine());
@@ -93,7 +93,7 @@ namespace ASTERS
 			{
 				// Seeing the shooter sticks: seenShooter is set here and nothing shown ever clears
 				// it.
-				if ((int) n == 0)
+				if (n == States.DANGER)
 				{
 					seenShooter = true;
 				
@@ -108,7 +108,7 @@ namespace ASTERS
 					
 						
 					}
-					current_state.set_state(Flee_Danger.Create_Flee_Danger(agent,gameObject, current_path), 0);
+					current_state.set_state(Flee_Danger.Create_Flee_Danger(agent,gameObject, current_path), (int) States.DANGER);
 					StartCoroutine(current_state.getCoroutine());
 
 				}else if (n == States.OBJECTIVE)
@@ -122,7 +122,7 @@ namespace ASTERS
 						
 					}
 
-					current_state.set_state(Move_To_Objective.create_Move_To_Objective(agent, gameObject), 5);
+					current_state.set_state(Move_To_Objective.create_Move_To_Objective(agent, gameObject), (int) States.OBJECTIVE);
 					Start_c(current_state.getCoroutine());
 				}
 				else if (n == States.SEEK_EXIT)
@@ -134,7 +134,7 @@ namespace ASTERS
 					catch (Exception)
 					{
 					}
-					current_state.set_state(Move_to_exit.create_move_to_exit(agent, gameObject),1);
+					current_state.set_state(Move_to_exit.create_move_to_exit(agent, gameObject),(int) States.SEEK_EXIT);
 						Start_c(current_state.getCoroutine());
 				}
 			}
@@ -183,12 +183,12 @@ namespace ASTERS
 			}
 			else if (current_state.Id != (int)n)
 			{
-				if ((int)n == 0)
+				if (n == States.DANGER)
 				{
-					current_state.set_state(new Flee_Danger_State(agent,this.gameObject,current_path),0);
+					current_state.set_state(new Flee_Danger_State(agent,this.gameObject,current_path),(int) States.DANGER);
 				}else
 				{
-					current_state.set_state(new Seek_Target_Object_Position (agent,this.gameObject,find_closest_exit(Manager.Instance.list_of_exits),current_path), 1);
+					current_state.set_state(new Seek_Target_Object_Position (agent,this.gameObject,find_closest_exit(Manager.Instance.list_of_exits),current_path), (int) States.SEEK_EXIT);
 				}
 			}
 		}
