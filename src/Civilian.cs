@@ -204,7 +204,7 @@ namespace ASTERS
 			RaycastHit hit;
 			// Visible only if the first thing hit along the ray is an object named exactly
 			// "shooter"; any collider in between blocks the view.
-			if (Physics.Raycast((this.transform.position), (target_pos) - agent_pos, out hit, Mathf.Infinity) && hit.collider.gameObject.name == "shooter")
+			if (Physics.Raycast(agent_pos, target_pos - agent_pos, out hit, Mathf.Infinity) && hit.collider.gameObject.name == "shooter")
 			{
 
 				return Vector3.Distance(target_pos, agent_pos);

@@ -194,7 +194,6 @@ namespace ASTERS
 		{
 			return "(" + position.x.ToString(CultureInfo.InvariantCulture) + "; " + position.y.ToString(CultureInfo.InvariantCulture) + "; " +
 			       position.z.ToString(CultureInfo.InvariantCulture) + ") , " + room + ", " + state;
-			;
 		}
 	}
 
@@ -316,11 +315,6 @@ namespace ASTERS
 
 		public void updateDataUnit()
 		{
-		
-			tartgetInformation tartget = new tartgetInformation();
-
-
-
 		}
 
 	}

@@ -27,9 +27,9 @@ namespace ASTERS
 
 		private Vector3 pick_objective()
 		{
-			float angle = UnityEngine.Random.Range(0f, 2 * (float) Math.PI);
+			float angle = UnityEngine.Random.Range(0f, 2 * MathF.PI);
 			float distance = UnityEngine.Random.Range(0f, 10f);
-			return origin + new Vector3((float) Math.Cos(angle), 0, (float) Math.Sin(angle)) * distance;
+			return origin + new Vector3(MathF.Cos(angle), 0, MathF.Sin(angle)) * distance;
 		}
 
 		public IEnumerator get_coroutine()

@@ -53,9 +53,8 @@ namespace ASTERS
         public bool Object_Detection_tag(Transform origin, Vector3 target, string tag)
         {
             var dirrection = (target - transform.position).normalized;
-            var g_position = origin.position;
             RaycastHit hit;
-            if (Physics.Raycast(this.gameObject.transform.position, (dirrection), out hit,
+            if (Physics.Raycast(this.gameObject.transform.position, dirrection, out hit,
                     Vector3.Distance(this.gameObject.transform.position, target)))
             {
 

@@ -77,12 +77,10 @@ namespace ASTERS_Unity
         {
             if (start.next != null)
             {
-                var array = new Vector3[2] { start.point, start.next.point };
-                return array;
+                return new Vector3[2] { start.point, start.next.point };
             }
 
-            var array1 = new Vector3[1] { start.point };
-            return array1;
+            return new Vector3[1] { start.point };
 
         }
         
@@ -165,7 +163,6 @@ namespace ASTERS_Unity
                         if (d == 0)
                         {
                             first = new_node;
-                            Vector3 first_pos = first.point;
 
                         }
 
